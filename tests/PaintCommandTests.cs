@@ -35,24 +35,16 @@ public class PaintCommandTests
 
     private const string Model = "Material A\nMaterial B\nElement 3 Wall\n";
 
-    [Fact]
-    public void RevitTesterPaintsThePickedFacesWithTheLastMaterial()
+    [Theory]
+    [InlineData(RevitTester, "B")]
+    [InlineData(PaintSample, "A")]
+    public void EachCommandPaintsThePickedFacesWithItsMaterial(string manifest, string material)
     {
-        (int exitCode, string output) = Run(RevitTester, Model, "3:0 3:2\n");
+        (int exitCode, string output) = Run(manifest, Model, "3:0 3:2\n");
         Assert.Equal(0, exitCode);
         Assert.Contains("Succeeded", output);
-        Assert.Contains("Element 3 face 0: B", output);
-        Assert.Contains("Element 3 face 2: B", output);
-        Assert.DoesNotContain("face 1", output);
-    }
-
-    [Fact]
-    public void PaintSamplePaintsThePickedFacesWithTheFirstMaterial()
-    {
-        (int exitCode, string output) = Run(PaintSample, Model, "3:0 3:2\n");
-        Assert.Equal(0, exitCode);
-        Assert.Contains("Element 3 face 0: A", output);
-        Assert.Contains("Element 3 face 2: A", output);
+        Assert.Contains("Element 3 face 0: " + material, output);
+        Assert.Contains("Element 3 face 2: " + material, output);
         Assert.DoesNotContain("face 1", output);
     }
 
