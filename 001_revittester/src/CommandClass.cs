@@ -90,8 +90,8 @@ namespace revit_tester
             {
                 using (var g = Graphics.FromHwnd(IntPtr.Zero))
                 {
-                    Pen p = new Pen(System.Drawing.Color.FromArgb(255, 0, 0, 0), 3);
-                    g.DrawLine(p, cursorpos, cursorposclick);
+                    using (Pen p = new Pen(System.Drawing.Color.FromArgb(255, 0, 0, 0), 3))
+                        g.DrawLine(p, cursorpos, cursorposclick);
                 }
             }
         }
