@@ -28,7 +28,6 @@ namespace revit_tester
         {
 
             uiapplication = commandData.Application;
-            Autodesk.Revit.ApplicationServices.Application revitapplication = uiapplication.Application;
 
             uiDocument = uiapplication.ActiveUIDocument;
             document = uiapplication.ActiveUIDocument.Document;
@@ -38,8 +37,7 @@ namespace revit_tester
             using (Transaction tr = new Transaction(document, "inserting family"))
             {
                 tr.Start();
-                IList<Reference> refs = null;
-                refs = uiDocument.Selection.PickObjects(Autodesk.Revit.UI.Selection.ObjectType.Face, "Select faces to paint");
+                IList<Reference> refs = uiDocument.Selection.PickObjects(Autodesk.Revit.UI.Selection.ObjectType.Face, "Select faces to paint");
                 // The material comes from collector order, and nothing here sorts it. Last throws
                 // if the document has no materials.
                 List<Material> paintmaterials = (from m in new FilteredElementCollector(document).OfClass(typeof(Material)) select m as Material).ToList<Material>();
@@ -162,9 +160,9 @@ namespace revit_tester
         {
             Level currentLevel = levels.First();
             Level upperLevel = levels.Last();
-            using (Transaction tran2 = new Transaction(document, "inserting opening"))
+            using (Transaction tran = new Transaction(document, "inserting opening"))
             {
-                tran2.Start();
+                tran.Start();
                 // Revit works in feet internally: 6000 mm * 0.0032808 = 19.6848 ft, and 1000 mm =
                 // 3.2808 ft.
                 double ftPermm = 0.0032808;
@@ -181,13 +179,13 @@ namespace revit_tester
                 Curve curve2 = Line.CreateBound(p2, p3);
                 Curve curve3 = Line.CreateBound(p3, p4);
                 Curve curve4 = Line.CreateBound(p4, p1);
-                CurveArray floor4_Curves = new CurveArray();
-                floor4_Curves.Append(curve1);
-                floor4_Curves.Append(curve2);
-                floor4_Curves.Append(curve3);
-                floor4_Curves.Append(curve4);
-                document.Create.NewOpening(currentLevel, upperLevel, floor4_Curves);
-                tran2.Commit();
+                CurveArray openingCurves = new CurveArray();
+                openingCurves.Append(curve1);
+                openingCurves.Append(curve2);
+                openingCurves.Append(curve3);
+                openingCurves.Append(curve4);
+                document.Create.NewOpening(currentLevel, upperLevel, openingCurves);
+                tran.Commit();
             }
         }
         /// <summary>
@@ -195,9 +193,7 @@ namespace revit_tester
         /// </summary>
         private IOrderedEnumerable<Level> getLevels(Document doc)
         {
-            IOrderedEnumerable<Level> levels = FindAndSortLevels(doc);
-
-            return levels;
+            return FindAndSortLevels(doc);
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace revit_tester
                 this.DialogResult = System.Windows.Forms.DialogResult.Abort;
                 return;
             }
-            foreach (Level inwall in levels)
-                listBox_SelectLevel.Items.Add(new MyListboxItem(inwall.Name, inwall));
+            foreach (Level level in levels)
+                listBox_SelectLevel.Items.Add(new MyListboxItem(level.Name, level));
         }
 
         private void button_Cancel_Click(object sender, EventArgs e)

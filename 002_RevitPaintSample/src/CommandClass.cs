@@ -23,16 +23,15 @@ namespace RevitPaintSample
         {
             UIApplication uiApp = commandData.Application;
             UIDocument uidoc = uiApp.ActiveUIDocument;
-            Document curruentDoc = uiApp.ActiveUIDocument.Document;
+            Document currentDoc = uiApp.ActiveUIDocument.Document;
             
-            using (Transaction trans = new Transaction(curruentDoc, "paint faces"))
+            using (Transaction trans = new Transaction(currentDoc, "paint faces"))
             {
                 trans.Start();
-                IList<Reference> faces = null;
-                faces = uidoc.Selection.PickObjects(ObjectType.Face, "Select faces to paint");
+                IList<Reference> faces = uidoc.Selection.PickObjects(ObjectType.Face, "Select faces to paint");
 
                 List<Autodesk.Revit.DB.Material> materials 
-                    = new FilteredElementCollector(curruentDoc)
+                    = new FilteredElementCollector(currentDoc)
                       .OfClass(typeof(Autodesk.Revit.DB.Material))
                       .Cast<Autodesk.Revit.DB.Material>().ToList<Autodesk.Revit.DB.Material>();
                 // First throws if the project holds no materials, so the command fails before any
@@ -43,12 +42,12 @@ namespace RevitPaintSample
                 {
                     foreach(Reference r in faces)
                     {
-                        Element element = curruentDoc.GetElement(r);
+                        Element element = currentDoc.GetElement(r);
                         GeometryObject geometryObject = element.GetGeometryObjectFromReference(r);
                         // Paint applies the material to this one face, not the whole element; the
                         // cast assumes every picked reference resolves to a Face, as
                         // ObjectType.Face selection yields.
-                        curruentDoc.Paint(r.ElementId, (Face)geometryObject, material1.Id);
+                        currentDoc.Paint(r.ElementId, (Face)geometryObject, material1.Id);
                     }
                 }
                 // Committing makes all painted faces one undoable change.

@@ -20,6 +20,7 @@ namespace Autodesk.Revit.Attributes
     }
 }
 
+// Both commands import this namespace, and a referenced namespace exists only with a type in it.
 namespace Autodesk.Revit.ApplicationServices
 {
     public class Application { }

@@ -21,7 +21,6 @@ namespace Autodesk.Revit.UI
     public class UIApplication
     {
         public UIApplication(Document document) { ActiveUIDocument = new UIDocument(document); }
-        public ApplicationServices.Application Application { get; } = new ApplicationServices.Application();
         public UIDocument ActiveUIDocument { get; }
         public System.Drawing.Rectangle DrawingAreaExtents { get; }
     }
