@@ -9,8 +9,8 @@ using Xunit;
 public class PaintCommandTests
 {
     private static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-    private const string RevitTester = "001_revittester/revit_tester.addin";
-    private const string PaintSample = "002_RevitPaintSample/RevitPaintSample.addin";
+    private const string RevitTester = "revit_tester/revit_tester.addin";
+    private const string PaintSample = "RevitPaintSample/RevitPaintSample.addin";
 
     private static (int exitCode, string output) Run(string manifest, string model, string picks)
     {
